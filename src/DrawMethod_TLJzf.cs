@@ -44,7 +44,7 @@ namespace DrawMethod_TLJzf
             // The +3 cancels the 3 in each z below, so z is measured from minus the given H1: with
             // H1=5 and TLJH1=2, point A sits at z=-3.
             double H1 = d["H1"] + 3; //预制板层厚H1
-            double PJH1 = d["LMH"]; //路面厚度
+            double LMH = d["LMH"]; //路面厚度
             double PJH2 = d["PJH2"]; //B-右高
             double PJW2 = d["PJW2"]; //C-右宽
             double TLJH = d["TLJH1"]; //D-左高
@@ -60,7 +60,7 @@ namespace DrawMethod_TLJzf
             Point[] landpoints = new Point[]
             {
                 new Point(-W1, 0, 3-H1+TLJH),       // 0 -->A
-                new Point(-W1, 0, 3-H1+TLJH-PJH1),  // 1 -->B
+                new Point(-W1, 0, 3-H1+TLJH-LMH),   // 1 -->B
                 new Point(-W1+TLJW+PJW2-PDW, 0, 3-H1-PDH),  // 2 -->C
                 new Point(-W1+TLJW+PJW2, 0, 3-H1-PJH2),     // 3 -->D
                 new Point(-W1+TLJW, 0, 3-H1)  // 4 -->E
